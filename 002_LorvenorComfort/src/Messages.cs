@@ -1,0 +1,11 @@
+namespace Lorvenor.Comfort
+{
+    /// <summary>
+    /// Notification keys shared by sender and receiver; both sides must compare against the same
+    /// string.
+    /// </summary>
+    public static class Messages
+    {
+        public static string ClusterListChanged => "cluster_list_changed";
+    }
+}

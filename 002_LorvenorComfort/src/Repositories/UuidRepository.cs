@@ -1,0 +1,50 @@
+using Lorvenor.Comfort.Clients;
+using Lorvenor.Comfort.Extensions;
+using Lorvenor.Comfort.Interfaces;
+using Lorvenor.Comfort.Services;
+using System;
+using System.Collections.Generic;
+using System.Threading.Tasks;
+
+namespace Lorvenor.Comfort.Repositories
+{
+    public class UuidRepository : BaseRepository, IUuidRepository
+    {
+        /// <summary>
+        /// Shared by all instances, so one fetch serves every screen until a call passes cached
+        /// false.
+        /// </summary>
+        private static ICollection<Guid> cachedGuids;
+
+        public UuidRepository(IAlertService alertService) : base(alertService)
+        { }
+
+        public async Task<ICollection<Guid>> GetServiceUuids(bool cached = true)
+        {
+            // Defaults to cached, unlike GetRooms, so the first list is reused unless a refresh is
+            // asked for.
+            if (cached && cachedGuids != null)
+            {
+                return cachedGuids;
+            }
+
+            var uuids = new List<Guid>();
+
+            try
+            {
+                var client = await WvSmartbuildingClient.GetInstance();
+                uuids = await client.GetTyped("/api/uuids", new List<Guid>());
+            }
+            catch (Exception ex)
+            {
+                await AlertService.ShowErrorAsync("Error retrieving service UUIDs", ex, "Ok", r => { });
+            }
+
+            // Even an empty list from a failed fetch is cached, so later cached calls stay empty
+            // until a refresh.
+            cachedGuids = uuids;
+
+            return uuids;
+        }
+    }
+}

@@ -1,0 +1,19 @@
+using Lorvenor.Comfort.Interfaces;
+using Lorvenor.Comfort.ViewModel.AvailableRooms;
+using GalaSoft.MvvmLight;
+using GalaSoft.MvvmLight.Command;
+using GalaSoft.MvvmLight.Views;
+using Cyremex.SmartBuildings.SensorClient.Models;
+using Lorvenor.Comfort.Services;
+
+namespace Lorvenor.Comfort.ViewModel.RoomControl
+{
+	/// <summary>
+	/// Selects which room system a control acts on.
+	/// </summary>
+	public enum ControlSwitch
+	{
+		Lighting,
+		Heating
+	}
+}
