@@ -1,4 +1,4 @@
-namespace Lorvenor.Comfort
+namespace Lorvenor.Comfort.Messages
 {
     /// <summary>
     /// Notification keys shared by sender and receiver; both sides must compare against the same

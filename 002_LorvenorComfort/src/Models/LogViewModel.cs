@@ -51,7 +51,7 @@ namespace Lorvenor.Comfort.Models
                         return "Light off";
                     case LogAction.LightOn:
                         return $"Licht on, {log.Intensity}%";
-                    case LogAction.TemperatureChanged:
+                    case LogAction.HeatingChange:
                         return $"Heating changed, {log.Temperature}c";
                     default:
                         return string.Empty;

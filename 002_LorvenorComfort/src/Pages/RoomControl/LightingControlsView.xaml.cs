@@ -1,6 +1,6 @@
 using System;
 
-using Lorvenor.Comfort.ViewModels;
+using Lorvenor.Comfort.ViewModel;
 
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;

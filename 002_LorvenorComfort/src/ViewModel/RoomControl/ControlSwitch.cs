@@ -1,5 +1,4 @@
 using Lorvenor.Comfort.Interfaces;
-using Lorvenor.Comfort.ViewModel.AvailableRooms;
 using GalaSoft.MvvmLight;
 using GalaSoft.MvvmLight.Command;
 using GalaSoft.MvvmLight.Views;

@@ -117,7 +117,7 @@ namespace Lorvenor.Comfort.ViewModel.RoomControl
                 {
                     // Only messages with the ClusterListChanged key are handled; other
                     // notifications of this type are ignored.
-                    if (notificationMessage.Notification == Messages.ClusterListChanged)
+                    if (notificationMessage.Notification == Messages.Messages.ClusterListChanged)
                     {
                         Clusters.Clear();
                         foreach (var cluster in notificationMessage.Content)
