@@ -1,3 +1,4 @@
+using System;
 using System.Net.Http;
 using System.Threading.Tasks;
 
@@ -17,7 +18,7 @@ namespace Lorvenor.Comfort.Clients
             {
                 httpClientWrapperInstance = new HttpClientWrapper(
                     "https://tenant.example/00000000-0000-0000-0000-000000000000",
-                    "https://building-api.example",
+                    Environment.GetEnvironmentVariable("COMFORT_BACKEND") ?? "https://building-api.example",
                     "http://sensor-app.example");
             }
 
