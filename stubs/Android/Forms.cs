@@ -139,3 +139,28 @@ namespace Xamarin.Forms.Platform.Android
         }
     }
 }
+
+namespace StandIns
+{
+    using System.Collections.Generic;
+    using Xamarin.Forms;
+
+    /// <summary>What the renderer would draw: the elements of a page that are visible, and their text.</summary>
+    public static class Screen
+    {
+        public static IEnumerable<Element> Visible(Element element)
+        {
+            if (element is VisualElement visual && !visual.IsVisible) yield break;
+            yield return element;
+            foreach (var child in ((IElementController)element).LogicalChildren.ToList())
+            {
+                foreach (var descendant in Visible(child)) yield return descendant;
+            }
+        }
+
+        /// <summary>The visible labels' text, and the visible buttons' text in brackets.</summary>
+        public static IEnumerable<string> Texts(Element page) =>
+            Visible(page).Select(e => e is Label label ? label.Text : e is Button button ? $"[{button.Text}]" : null)
+                         .Where(text => !string.IsNullOrEmpty(text));
+    }
+}

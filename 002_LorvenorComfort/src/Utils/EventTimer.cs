@@ -21,7 +21,8 @@ namespace Lorvenor.Comfort.Utils
         {
             timer = new Timer
             {
-                Interval = interval
+                Interval = interval,
+                AutoReset = false
             };
             previousValue = default(T);
             timer.Elapsed += Expired;
@@ -54,10 +55,10 @@ namespace Lorvenor.Comfort.Utils
 
         public void Update(T value)
         {
-            // Only the first update starts the timer. Later updates within the interval only
-            // replace Value, so the action reads the newest state.
-            if(!timer.Enabled)
-                timer.Start();
+            // Every update restarts the timer, so the action runs once, an interval after the last
+            // update of a burst, and reads the newest state.
+            timer.Stop();
+            timer.Start();
 
             Value = value;
         }

@@ -1,0 +1,80 @@
+using System;
+using System.Linq;
+using System.Net.Http;
+using System.Threading;
+using Android.App;
+using Cyremex.SmartBuildings.SensorClient.Models;
+using Lorvenor.Comfort;
+using Lorvenor.Comfort.Droid;
+using Newtonsoft.Json;
+using StandIns;
+using Xamarin.Forms;
+using Xunit;
+
+namespace Comfort.Tests
+{
+    [CollectionDefinition("App")]
+    public class AppCollection : ICollectionFixture<AppFixture>
+    {
+    }
+
+    /// <summary>
+    /// Starts the backend stand-in, points the app at it, and starts the app once for every app
+    /// test as Android would, through MainActivity, with nothing in the phone's Bluetooth range.
+    /// </summary>
+    public sealed class AppFixture : IDisposable
+    {
+        public AppFixture()
+        {
+            Environment.SetEnvironmentVariable("COMFORT_BACKEND", Backend.Url);
+            new MainActivity().PerformCreate(null);
+            Eventually(() => App.Locator.MainViewModel.InitializationSuccessful);
+        }
+
+        public StandIn Backend { get; } = new StandIn("Backend");
+
+        public static Page CurrentPage => ((NavigationPage)Application.Current.MainPage).CurrentPage;
+
+        /// <summary>Waits for something the app does in the background; fails if it never happens.</summary>
+        public static void Eventually(Func<bool> condition)
+        {
+            for (var tries = 0; tries < 300 && !condition(); tries++)
+            {
+                Thread.Sleep(100);
+            }
+
+            Assert.True(condition());
+        }
+
+        public static T Visible<T>(Element root, Func<T, bool> which = null) where T : Element =>
+            Screen.Visible(root).OfType<T>().FirstOrDefault(e => which == null || which(e));
+
+        public static Button VisibleButton(string text) => Visible<Button>(CurrentPage, b => b.Text == text);
+
+        public static void Tap(Button button) => ((IButtonController)button).SendClicked();
+
+        /// <summary>Presses a button of the open dialog with this title.</summary>
+        public static void Answer(string title, DialogButtonType button)
+        {
+            Eventually(() => Dialog(title) != null);
+            Dialog(title).GetButton((int)button).PerformClick();
+        }
+
+        public static AlertDialog Dialog(string title)
+        {
+            lock (Phone.Dialogs) return Phone.Dialogs.LastOrDefault(d => d.Title == title);
+        }
+
+        public T Get<T>(string path)
+        {
+            using (var client = new HttpClient())
+            {
+                return JsonConvert.DeserializeObject<T>(client.GetStringAsync(Backend.Url + path).Result);
+            }
+        }
+
+        public int LogCount(int clusterId) => Get<Log[]>("api/logs").Count(l => l.ClusterId == clusterId);
+
+        public void Dispose() => Backend.Dispose();
+    }
+}
