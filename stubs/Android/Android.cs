@@ -94,9 +94,9 @@ namespace Android.Webkit
             lock (cookies) cookies[url] = value;
         }
 
-        public bool HasCookies()
+        public string GetCookie(string url)
         {
-            lock (cookies) return cookies.Count > 0;
+            lock (cookies) return cookies.TryGetValue(url, out var value) ? value : null;
         }
 
         public void RemoveAllCookie()

@@ -74,6 +74,7 @@ namespace Lorvenor.Comfort.ViewModel.RoomControl
                 {
                     SelectedRoom = VisibleRooms.FirstOrDefault();
                 }
+                RaisePropertyChanged(nameof(SelectedLevel));
                 RaisePropertyChanged(nameof(VisibleRooms));
                 RaisePropertyChanged(nameof(LevelDropDownText));
             }
@@ -160,13 +161,14 @@ namespace Lorvenor.Comfort.ViewModel.RoomControl
 
         private async Task RefreshPage()
         {
-            // This flag is cleared at the end of OnUpdate, so overlapping refreshes are dropped
-            // until scan results arrive.
+            // This flag is cleared at the end of OnUpdate, and when ScanForDevices returns, so
+            // overlapping refreshes are dropped while a scan runs.
             if (isScanning)
                 return;
 
             isScanning = true;
             await ScanForDevices();
+            isScanning = false;
         }
 
         private void InitializeDefaultValues()
