@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Net.Http;
 using System.Threading;
@@ -29,7 +30,11 @@ namespace Comfort.Tests
             Environment.SetEnvironmentVariable("COMFORT_BACKEND", Backend.Url);
             new MainActivity().PerformCreate(null);
             Eventually(() => App.Locator.MainViewModel.InitializationSuccessful);
+            FirstScreen = Screen.Texts(CurrentPage).ToList();
         }
+
+        /// <summary>The text of the first screen, once the busy indicator cleared.</summary>
+        public static List<string> FirstScreen { get; private set; }
 
         public StandIn Backend { get; } = new StandIn("Backend");
 

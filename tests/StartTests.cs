@@ -5,7 +5,6 @@ using GalaSoft.MvvmLight.Ioc;
 using Lorvenor.Comfort;
 using Lorvenor.Comfort.ViewModel;
 using Microsoft.IdentityModel.Clients.ActiveDirectory;
-using StandIns;
 using Xunit;
 using static Comfort.Tests.AppFixture;
 
@@ -19,9 +18,7 @@ namespace Comfort.Tests
         {
             Assert.True(App.Locator.MainViewModel.InitializationSuccessful);
             Assert.Equal(new[] { "Amstel", "Berkel", "Maas", "Zeeland" }, App.Locator.RoomControlViewModel.Rooms.Select(r => r.Name));
-            var texts = Screen.Texts(CurrentPage).ToList();
-            Assert.Contains("[Lighting]", texts);
-            Assert.Contains("[Heating]", texts);
+            Assert.Equal(new[] { "[Floor 1]", "[Amstel]", "[↻]", "60", "%", "[Amstel window]", "[Lighting]", "[Heating]" }, FirstScreen);
         }
 
         [Fact]
