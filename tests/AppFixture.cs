@@ -51,6 +51,24 @@ namespace Comfort.Tests
             Assert.True(condition());
         }
 
+        /// <summary>What the app prints meanwhile (links and screens that Android would open).</summary>
+        public static string Capture(Action action)
+        {
+            var output = new System.IO.StringWriter();
+            var console = Console.Out;
+            Console.SetOut(output);
+            try
+            {
+                action();
+            }
+            finally
+            {
+                Console.SetOut(console);
+            }
+
+            return output.ToString();
+        }
+
         public static T Visible<T>(Element root, Func<T, bool> which = null) where T : Element =>
             Screen.Visible(root).OfType<T>().FirstOrDefault(e => which == null || which(e));
 

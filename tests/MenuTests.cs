@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
@@ -53,23 +52,6 @@ namespace Comfort.Tests
             Assert.True(Drawer.IsOpen);
             Tap(VisibleButton(button));
             ToggleDrawer();
-        }
-
-        private static string Capture(Action action)
-        {
-            var output = new StringWriter();
-            var console = Console.Out;
-            Console.SetOut(output);
-            try
-            {
-                action();
-            }
-            finally
-            {
-                Console.SetOut(console);
-            }
-
-            return output.ToString();
         }
 
         [Fact]

@@ -123,19 +123,18 @@ namespace Comfort.Tests
             SelectRoom("Floor 1", "Maas");
             SensorsInRange();
             Phone.Location = false;
-            var output = new System.IO.StringWriter();
-            var console = System.Console.Out;
-            System.Console.SetOut(output);
             try
             {
-                Refresh();
-                Answer("Location permission", DialogButtonType.Positive);
-                Eventually(() => SelectedRoom == "Zeeland");
-                Assert.Contains("android.settings.LOCATION_SOURCE_SETTINGS", output.ToString());
+                var output = Capture(() =>
+                {
+                    Refresh();
+                    Answer("Location permission", DialogButtonType.Positive);
+                    Eventually(() => SelectedRoom == "Zeeland");
+                });
+                Assert.Contains("android.settings.LOCATION_SOURCE_SETTINGS", output);
             }
             finally
             {
-                System.Console.SetOut(console);
                 Phone.Location = true;
                 Phone.Devices.Clear();
             }
