@@ -39,6 +39,15 @@ namespace Comfort.Tests
             };
         }
 
+        /// <summary>The phone's default state: all on, granted, nothing in range.</summary>
+        private static void ResetPhone()
+        {
+            Phone.Bluetooth = true;
+            Phone.Location = true;
+            Phone.Permission = "Granted";
+            Phone.Devices.Clear();
+        }
+
         private static void Refresh()
         {
             Eventually(() => !CrossBluetoothLE.Current.Adapter.IsScanning);
@@ -87,7 +96,7 @@ namespace Comfort.Tests
             }
             finally
             {
-                Phone.Devices.Clear();
+                ResetPhone();
             }
         }
 
@@ -112,8 +121,7 @@ namespace Comfort.Tests
             }
             finally
             {
-                Phone.Bluetooth = true;
-                Phone.Devices.Clear();
+                ResetPhone();
             }
         }
 
@@ -135,8 +143,7 @@ namespace Comfort.Tests
             }
             finally
             {
-                Phone.Location = true;
-                Phone.Devices.Clear();
+                ResetPhone();
             }
         }
 
@@ -155,8 +162,7 @@ namespace Comfort.Tests
             }
             finally
             {
-                Phone.Permission = "Granted";
-                Phone.Devices.Clear();
+                ResetPhone();
             }
         }
     }

@@ -19,9 +19,9 @@ namespace Microsoft.IdentityModel.Clients.ActiveDirectory
 
     public class PlatformParameters : IPlatformParameters
     {
-        public PlatformParameters(Activity callerActivity) => CallerActivity = callerActivity;
-
-        public Activity CallerActivity { get; }
+        public PlatformParameters(Activity callerActivity)
+        {
+        }
     }
 
     public class AuthenticationResult

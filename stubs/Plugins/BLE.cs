@@ -13,9 +13,6 @@ namespace Plugin.BLE.Abstractions
 {
     public enum ScanMode
     {
-        Passive,
-        LowPower,
-        Balanced,
         LowLatency,
     }
 
@@ -31,7 +28,6 @@ namespace Plugin.BLE.Abstractions.Contracts
 {
     public enum BluetoothState
     {
-        Unknown,
         On,
         Off,
     }
@@ -89,15 +85,6 @@ namespace Plugin.BLE.Abstractions.EventArgs
 
     public class BluetoothStateChangedArgs : System.EventArgs
     {
-        public BluetoothStateChangedArgs(BluetoothState oldState, BluetoothState newState)
-        {
-            OldState = oldState;
-            NewState = newState;
-        }
-
-        public BluetoothState OldState { get; }
-
-        public BluetoothState NewState { get; }
     }
 }
 
@@ -111,11 +98,7 @@ namespace Plugin.BLE
         {
             public Radio()
             {
-                Phone.BluetoothChanged += () =>
-                {
-                    var state = State;
-                    StateChanged?.Invoke(this, new BluetoothStateChangedArgs(state == BluetoothState.On ? BluetoothState.Off : BluetoothState.On, state));
-                };
+                Phone.BluetoothChanged += () => StateChanged?.Invoke(this, new BluetoothStateChangedArgs());
             }
 
             public event EventHandler<BluetoothStateChangedArgs> StateChanged;

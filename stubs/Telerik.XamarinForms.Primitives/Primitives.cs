@@ -22,7 +22,6 @@ namespace Telerik.XamarinForms.Primitives
 
     public enum TabViewHeaderPosition
     {
-        Top,
         Bottom,
     }
 
