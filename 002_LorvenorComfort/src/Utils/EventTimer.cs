@@ -55,10 +55,10 @@ namespace Lorvenor.Comfort.Utils
 
         public void Update(T value)
         {
-            // Every update restarts the timer, so the action runs once, an interval after the last
-            // update of a burst, and reads the newest state.
-            timer.Stop();
-            timer.Start();
+            // Only the first update starts the timer. Later updates within the interval only
+            // replace Value, so the action reads the newest state.
+            if(!timer.Enabled)
+                timer.Start();
 
             Value = value;
         }
