@@ -155,7 +155,24 @@ namespace Comfort.Tests
             }
         }
 
-        /// <summary>Answers for cluster 1 only when the test says so; cluster 2 answers at once.</summary>
+        [Fact]
+        public void HeatingChangedBeforeAnyClusterIsKnownPostsNothing()
+        {
+            var repository = new SlowRepository();
+            var heating = new HeatingControlsViewModel(null, repository);
+            try
+            {
+                heating.HeatingChange = 1;
+                Thread.Sleep(1500);
+                Assert.Empty(repository.PostedTemperatures);
+            }
+            finally
+            {
+                heating.Cleanup();
+            }
+        }
+
+        /// <summary>Answers for cluster 1 only when the test says so; cluster 2 answers at once. Keeps the cluster of each temperature post.</summary>
         private class SlowRepository : IRoomRepository
         {
             public TaskCompletionSource<ClusterDetails> FirstDetails { get; } = new TaskCompletionSource<ClusterDetails>();
@@ -172,7 +189,13 @@ namespace Comfort.Tests
 
             public Task PostLightStatus(int clusterId, bool enabled, int intensity) => Task.CompletedTask;
 
-            public Task PostTemperature(int clusterId, double delta) => Task.CompletedTask;
+            public List<int> PostedTemperatures { get; } = new List<int>();
+
+            public Task PostTemperature(int clusterId, double delta)
+            {
+                PostedTemperatures.Add(clusterId);
+                return Task.CompletedTask;
+            }
         }
     }
 }

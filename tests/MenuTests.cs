@@ -157,7 +157,7 @@ namespace Comfort.Tests
                 await App.Locator.RoomControlViewModel.InitializeRooms();
             }
 
-            Assert.Equal(4, App.Locator.RoomControlViewModel.Rooms.Count);
+            Assert.Equal(5, App.Locator.RoomControlViewModel.Rooms.Count);
         }
 
         [Fact]

@@ -89,6 +89,7 @@ namespace Comfort.Tests
             SensorsInRange();
             try
             {
+                // Dommel, a room without a cluster list, comes before Zeeland and is passed over.
                 Refresh();
                 Eventually(() => SelectedRoom == "Zeeland");
                 Assert.NotNull(VisibleButton("Floor 2"));

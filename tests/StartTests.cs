@@ -17,7 +17,7 @@ namespace Comfort.Tests
         public void AuthorizedAccountLoadsTheRoomControls()
         {
             Assert.True(App.Locator.MainViewModel.InitializationSuccessful);
-            Assert.Equal(new[] { "Amstel", "Berkel", "Maas", "Zeeland" }, App.Locator.RoomControlViewModel.Rooms.Select(r => r.Name));
+            Assert.Equal(new[] { "Amstel", "Berkel", "Dommel", "Maas", "Zeeland" }, App.Locator.RoomControlViewModel.Rooms.Select(r => r.Name));
             Assert.Equal(new[] { "[Floor 1]", "[Amstel]", "[↻]", "60", "%", "[Amstel window]", "[Lighting]", "[Heating]" }, FirstScreen);
         }
 

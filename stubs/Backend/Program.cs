@@ -24,7 +24,7 @@ Account? Caller(HttpRequest request) =>
 async Task<T> Body<T>(HttpRequest request) =>
     JsonConvert.DeserializeObject<T>(await new StreamReader(request.Body).ReadToEndAsync())!;
 
-Room? RoomOf(int clusterId) => data.Rooms.FirstOrDefault(r => r.Clusters.Any(c => c.ClusterId == clusterId));
+Room? RoomOf(int clusterId) => data.Rooms.FirstOrDefault(r => r.Clusters?.Any(c => c.ClusterId == clusterId) == true);
 
 // Applies a change to a known cluster and logs it for the caller.
 IResult Change(HttpRequest request, int clusterId, Action apply, Log log)

@@ -20,7 +20,7 @@ namespace Lorvenor.Comfort.Repositories
         { }
 
         /// <summary>
-        /// Defaults to a fresh fetch; the result, empty after a failure, still replaces the cache.
+        /// Defaults to a fresh fetch; only a fetch that did not throw replaces the cache.
         /// </summary>
         public async Task<IList<Room>> GetRooms(bool cached = false)
         {
@@ -35,13 +35,13 @@ namespace Lorvenor.Comfort.Repositories
             {
                 var client = await WvSmartbuildingClient.GetInstance();
                 rooms = await client.GetTyped("/api/rooms", new List<Room>());
+                cachedRooms = rooms;
             }
             catch (Exception ex)
             {
                 await AlertService.ShowErrorAsync("Error retrieving rooms", ex, "Ok", r => { });
             }
 
-            cachedRooms = rooms;
             return rooms;
         }
 

@@ -34,15 +34,14 @@ namespace Lorvenor.Comfort.Repositories
             {
                 var client = await WvSmartbuildingClient.GetInstance();
                 uuids = await client.GetTyped("/api/uuids", new List<Guid>());
+                // Only a fetch that did not throw is cached, so a failed one is retried by the
+                // next cached call.
+                cachedGuids = uuids;
             }
             catch (Exception ex)
             {
                 await AlertService.ShowErrorAsync("Error retrieving service UUIDs", ex, "Ok", r => { });
             }
-
-            // Even an empty list from a failed fetch is cached, so later cached calls stay empty
-            // until a refresh.
-            cachedGuids = uuids;
 
             return uuids;
         }

@@ -152,7 +152,10 @@ namespace Lorvenor.Comfort.ViewModel.RoomControl
 
         private async Task SetHeatingChangeThroughButton()
         {
-            await roomRepository.PostTemperature(SelectedCluster.ClusterId, HeatingChange);
+            if (SelectedCluster != null)
+            {
+                await roomRepository.PostTemperature(SelectedCluster.ClusterId, HeatingChange);
+            }
         }
 
 

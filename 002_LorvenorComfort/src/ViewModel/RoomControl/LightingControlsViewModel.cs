@@ -143,7 +143,8 @@ namespace Lorvenor.Comfort.ViewModel.RoomControl
                     SelectedCluster = notificationMessage.Content.FirstOrDefault();
                     RaisePropertyChanged(nameof(Clusters));
                     RaisePropertyChanged(nameof(DisplayClusterSelection));
-                    Task.Run(async () => { await UpdateLightIntensityForCluster(SelectedCluster.ClusterId); });
+                    if (SelectedCluster != null)
+                        Task.Run(async () => { await UpdateLightIntensityForCluster(SelectedCluster.ClusterId); });
                 }
             });
         }
@@ -183,10 +184,10 @@ namespace Lorvenor.Comfort.ViewModel.RoomControl
         /// </summary>
         private void SetLightIntensityByBackend(int intensity)
         {
-            if (lightIntensity == intensity)
+            intensity = intensity / 20;
+            if (lightIntensity == intensity && lightEnabled == intensity > 0)
                 return;
 
-            intensity = intensity / 20;
             lightIntensity = intensity;
             lightEnabled = intensity > 0;
 

@@ -259,7 +259,7 @@ namespace Lorvenor.Comfort.ViewModel.RoomControl
                         continue;
                     }
 
-                    var room = Rooms.FirstOrDefault(r => r.Clusters.Any(c => c.ClusterId == clusterId));
+                    var room = Rooms.FirstOrDefault(r => r.Clusters?.Any(c => c.ClusterId == clusterId) == true);
 
                     if (room != null)
                     {
@@ -286,7 +286,7 @@ namespace Lorvenor.Comfort.ViewModel.RoomControl
                     }
 
                     var room = Rooms.FirstOrDefault(
-                        r => r.Clusters.Any(c => c.ClusterId == clusterId));
+                        r => r.Clusters?.Any(c => c.ClusterId == clusterId) == true);
 
                     if (room != null)
                     {
