@@ -47,44 +47,37 @@ namespace BraleTo.SensorClient
 
         public async Task<Island> GetIsland(int id)
         {
-            var item = await this.GetOrDefault<Island>($"islands/{id}");
-            return item;
+            return await this.GetOrDefault<Island>($"islands/{id}");
         }
 
         public async Task<Island[]> GetIslands()
         {
-            var item = await this.GetOrDefault<Island[]>("islands");
-            return item;
+            return await this.GetOrDefault<Island[]>("islands");
         }
 
         public async Task<Location> GetLocation(int id)
         {
-            var item = await this.GetOrDefault<Location>($"locations/{id}");
-            return item;
+            return await this.GetOrDefault<Location>($"locations/{id}");
         }
 
         public async Task<Location[]> GetLocations()
         {
-            var item = await this.GetOrDefault<Location[]>("locations");
-            return item;
+            return await this.GetOrDefault<Location[]>("locations");
         }
 
         public async Task<Asset> GetAsset(int id)
         {
-            var item = await this.GetOrDefault<Asset>($"assets/{id}");
-            return item;
+            return await this.GetOrDefault<Asset>($"assets/{id}");
         }
 
         public async Task<Asset[]> GetAssets()
         {
-            var item = await this.GetOrDefault<Asset[]>("assets");
-            return item;
+            return await this.GetOrDefault<Asset[]>("assets");
         }
 
         public async Task<Beacon[]> GetBeacons()
         {
-            var item = await this.GetOrDefault<Beacon[]>("beacons");
-            return item;
+            return await this.GetOrDefault<Beacon[]>("beacons");
         }
 
         /// <summary>
@@ -93,72 +86,62 @@ namespace BraleTo.SensorClient
         public async Task<Measurement[]> GetTemperature(int locationId, [Optional] int from, [Optional] int to)
         {
             var timestampBoundary = this.GenerateTimestampBoundary(from, to);
-            var item = await this.GetOrDefault<Measurement[]>($"locations/{locationId}/temperature?{timestampBoundary}");
-            return item;
+            return await this.GetOrDefault<Measurement[]>($"locations/{locationId}/temperature?{timestampBoundary}");
         }
 
         public async Task<Measurement[]> GetRecentTemperature([Optional] int from, [Optional] int to)
         {
             var timestampBoundary = this.GenerateTimestampBoundary(from, to);
             // The "recent" routes take no location id and cover every location.
-            var item = await this.GetOrDefault<Measurement[]>($"locations/recent/temperature?{timestampBoundary}");
-            return item;
+            return await this.GetOrDefault<Measurement[]>($"locations/recent/temperature?{timestampBoundary}");
         }
 
         public async Task<Measurement[]> GetHumidity(int locationId, [Optional] int from, [Optional] int to)
         {
             var timestampBoundary = this.GenerateTimestampBoundary(from, to);
-            var item = await this.GetOrDefault<Measurement[]>($"locations/{locationId}/humidity?{timestampBoundary}");
-            return item;
+            return await this.GetOrDefault<Measurement[]>($"locations/{locationId}/humidity?{timestampBoundary}");
         }
 
         public async Task<Measurement[]> GetRecentHumidity([Optional] int from, [Optional] int to)
         {
             var timestampBoundary = this.GenerateTimestampBoundary(from, to);
-            var item = await this.GetOrDefault<Measurement[]>($"locations/recent/humidity?{timestampBoundary}");
-            return item;
+            return await this.GetOrDefault<Measurement[]>($"locations/recent/humidity?{timestampBoundary}");
         }
 
         public async Task<Measurement[]> GetLightIntensity(int locationId, [Optional] int from, [Optional] int to)
         {
             var timestampBoundary = this.GenerateTimestampBoundary(from, to);
-            var item = await this.GetOrDefault<Measurement[]>($"locations/{locationId}/lightintensity?{timestampBoundary}");
-            return item;
+            return await this.GetOrDefault<Measurement[]>($"locations/{locationId}/lightintensity?{timestampBoundary}");
         }
 
         public async Task<Measurement[]> GetRecentLightIntensity([Optional] int from, [Optional] int to)
         {
             var timestampBoundary = this.GenerateTimestampBoundary(from, to);
-            var item = await this.GetOrDefault<Measurement[]>($"locations/recent/lightintensity?{timestampBoundary}");
-            return item;
+            return await this.GetOrDefault<Measurement[]>($"locations/recent/lightintensity?{timestampBoundary}");
         }
 
         public async Task<Measurement[]> GetCo2(int locationId, [Optional] int from, [Optional] int to)
         {
             var timestampBoundary = this.GenerateTimestampBoundary(from, to);
-            var item = await this.GetOrDefault<Measurement[]>($"locations/{locationId}/co2?{timestampBoundary}");
-            return item;
+            return await this.GetOrDefault<Measurement[]>($"locations/{locationId}/co2?{timestampBoundary}");
         }
 
         public async Task<Measurement[]> GetRecentCo2([Optional] int from, [Optional] int to)
         {
             var timestampBoundary = this.GenerateTimestampBoundary(from, to);
-            var item = await this.GetOrDefault<Measurement[]>($"locations/recent/co2?{timestampBoundary}");
-            return item;
+            return await this.GetOrDefault<Measurement[]>($"locations/recent/co2?{timestampBoundary}");
         }
 
         public async Task<Measurement[]> GetMovement(int locationId, [Optional] int from, [Optional] int to)
         {
             var timestampBoundary = this.GenerateTimestampBoundary(from, to);
-            var item = await this.GetOrDefault<Measurement[]>($"locations/{locationId}/movement?{timestampBoundary}");
-            return item;
+            return await this.GetOrDefault<Measurement[]>($"locations/{locationId}/movement?{timestampBoundary}");
         }
 
         public async Task<Measurement[]> GetRecentMovement([Optional] int from, [Optional] int to)
         {
             var timestampBoundary = this.GenerateTimestampBoundary(from, to);
-            var item = await this.GetOrDefault<Measurement[]>($"locations/recent/movement?{timestampBoundary}");
-            return item;
+            return await this.GetOrDefault<Measurement[]>($"locations/recent/movement?{timestampBoundary}");
         }
 
         /// <summary>
