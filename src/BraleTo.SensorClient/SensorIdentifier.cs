@@ -28,8 +28,7 @@ namespace BraleTo.SensorClient
                     return 0;
                 }
 
-                var temp = $"{dataArray[18]}{dataArray[19]}";
-                var temp2 = int.Parse($"{dataArray[20]}{dataArray[21]}", NumberStyles.HexNumber);
+                var major = int.Parse($"{dataArray[20]}{dataArray[21]}", NumberStyles.HexNumber);
                 // Bytes 22 and 23 form a big-endian value, for example "01" and "2C" give 0x012C,
                 // or 300.
                 var identifier = int.Parse($"{dataArray[22]}{dataArray[23]}", NumberStyles.HexNumber);

@@ -95,8 +95,8 @@ namespace Lorvenor.Comfort
             {
                 // Resolved once here from the platform DependencyService; the factory hands back
                 // this same captured instance every time.
-                var dService = DependencyService.Get<IDeviceService>();
-                SimpleIoc.Default.Register<IDeviceService>(() => { return dService; });
+                var deviceService = DependencyService.Get<IDeviceService>();
+                SimpleIoc.Default.Register<IDeviceService>(() => { return deviceService; });
             }
 
             if (!SimpleIoc.Default.IsRegistered<IRoomRepository>())
@@ -126,8 +126,8 @@ namespace Lorvenor.Comfort
 
             if (!SimpleIoc.Default.IsRegistered<ISettingsService>())
             {
-                var setService = DependencyService.Get<ISettingsService>();
-                SimpleIoc.Default.Register<ISettingsService>(() => { return setService; });
+                var settingsService = DependencyService.Get<ISettingsService>();
+                SimpleIoc.Default.Register<ISettingsService>(() => { return settingsService; });
             }
             if (!SimpleIoc.Default.IsRegistered<IAuthenticator>())
             {

@@ -62,8 +62,8 @@ namespace Lorvenor.Comfort.Services
         /// <summary>
         /// Any state other than On, including turning on, counts as off.
         /// </summary>
-        public bool Enabled => BluetoothSate == BluetoothState.On;
-        private BluetoothState BluetoothSate => bluetoothLe.State;
+        public bool Enabled => BluetoothState == BluetoothState.On;
+        private BluetoothState BluetoothState => bluetoothLe.State;
 
         /// <summary>
         /// Returns before clearing, so a clear requested while a scan is already running is dropped
@@ -173,7 +173,7 @@ namespace Lorvenor.Comfort.Services
                 await observer.OnUpdate(new BluetoothObservableData
                 {
                     Beacons = beacons,
-                    BluetoothState = BluetoothSate,
+                    BluetoothState = BluetoothState,
                     Devices = devices
                 });
             }
@@ -207,7 +207,7 @@ namespace Lorvenor.Comfort.Services
             {
                 Beacons = beacons,
                 Devices = devices,
-                BluetoothState = BluetoothSate
+                BluetoothState = BluetoothState
             })));
         }
 
@@ -217,7 +217,7 @@ namespace Lorvenor.Comfort.Services
             {
                 Beacons = beacons,
                 Devices = devices,
-                BluetoothState = BluetoothSate
+                BluetoothState = BluetoothState
             })));
         }
 

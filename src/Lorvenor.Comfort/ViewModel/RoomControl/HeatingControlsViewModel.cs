@@ -131,9 +131,7 @@ namespace Lorvenor.Comfort.ViewModel.RoomControl
 
                         // Picks the first cluster; an empty list gives null, which SelectedCluster
                         // ignores, keeping the previous selection.
-                        var clusterDetails = notificationMessage.Content.FirstOrDefault();
-
-                        SelectedCluster = clusterDetails;
+                        SelectedCluster = notificationMessage.Content.FirstOrDefault();
                     }
                 }, false);
         }
@@ -144,10 +142,10 @@ namespace Lorvenor.Comfort.ViewModel.RoomControl
         /// </summary>
         private async Task UpdateTemperatureForCluster(int clusterId)
         {
-            var msgTemperature = await roomRepository.GetTemperature(clusterId);
+            var temperature = await roomRepository.GetTemperature(clusterId);
             //onlythis cluster matters
             if (selectedClusterId == clusterId)
-                ChangeHeatingByBackend((int)msgTemperature.Delta);
+                ChangeHeatingByBackend((int)temperature.Delta);
         }
 
         private async Task SetHeatingChangeThroughButton()

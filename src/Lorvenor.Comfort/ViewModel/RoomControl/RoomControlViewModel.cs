@@ -180,17 +180,17 @@ namespace Lorvenor.Comfort.ViewModel.RoomControl
 
         private void InitializeMessageHandling()
         {
-            var comfortSwitchViewModel = App.Locator.ControlSwitchViewModel;
+            var controlSwitchViewModel = App.Locator.ControlSwitchViewModel;
             MessengerInstance.Register<PropertyChangedMessage<bool>>(this, (propertyDetails) =>
             {
                 switch (propertyDetails.PropertyName)
                 {
-                    case "ActiveLightingControls":
+                    case nameof(ControlSwitchViewModel.ActiveLightingControls):
                     {
                         ShowLightingControls = propertyDetails.NewValue;
                     }
                         break;
-                    case "ActiveHeatingControls":
+                    case nameof(ControlSwitchViewModel.ActiveHeatingControls):
                     {
                         ShowHeatingControls = propertyDetails.NewValue;
                     }
@@ -206,16 +206,16 @@ namespace Lorvenor.Comfort.ViewModel.RoomControl
 
             Rooms.Clear();
 
-            var tmpRooms = rooms.ToList();
+            var sortedRooms = rooms.ToList();
             // Ordinal comparison gives a culture-independent order. For example, "Room 10" sorts
             // before "Room 2".
-            tmpRooms.Sort((a, b) => string.Compare(a.Name, b.Name, StringComparison.Ordinal));
-            var levelList = tmpRooms.GroupBy(r => r.Level).Select(g => g.Key).ToList();
+            sortedRooms.Sort((a, b) => string.Compare(a.Name, b.Name, StringComparison.Ordinal));
+            var levelList = sortedRooms.GroupBy(r => r.Level).Select(g => g.Key).ToList();
             levelList.Sort((a, b) => string.Compare(a, b, StringComparison.Ordinal));
             Levels = levelList;
             RaisePropertyChanged(nameof(Levels));
 
-            foreach (var room in tmpRooms)
+            foreach (var room in sortedRooms)
             {
                 Rooms.Add(room);
             }
@@ -238,10 +238,7 @@ namespace Lorvenor.Comfort.ViewModel.RoomControl
         {
             var clusterSet = false;
 
-            var tmp = data.Devices;
-            var tmp2 = data.Beacons;
-
-            if (!tmp.Any() && !tmp2.Any())
+            if (!data.Devices.Any() && !data.Beacons.Any())
             {
                 return;
             }
@@ -250,7 +247,7 @@ namespace Lorvenor.Comfort.ViewModel.RoomControl
             {
                 // Negating RSSI orders the strongest signal first, so -45 dBm comes before -80
                 // dBm, and the nearest identifiable device wins.
-                var sorted = tmp.OrderBy(c => -1 * c.Rssi).ToList();
+                var sorted = data.Devices.OrderBy(c => -1 * c.Rssi).ToList();
 
                 foreach (var device in sorted)
                 {
@@ -275,7 +272,7 @@ namespace Lorvenor.Comfort.ViewModel.RoomControl
             {
                 // Beacons with an RSSI of 0 or an accuracy of -1 are skipped before sorting by
                 // signal strength.
-                var sortedClosest = tmp2.Where(b => b.Rssi != 0 && Math.Abs(b.Accuracy - (-1)) > 0.0001).OrderBy(c => -1 * c.Rssi)
+                var sortedClosest = data.Beacons.Where(b => b.Rssi != 0 && Math.Abs(b.Accuracy - (-1)) > 0.0001).OrderBy(c => -1 * c.Rssi)
                     .ToList();
 
                 foreach (var beacon in sortedClosest)
