@@ -100,7 +100,7 @@ namespace Lorvenor.Comfort.ViewModel
         private void NavigateToLog()
         {
             // Key must match nameof(LogPage) as configured in App.
-            navigationService.NavigateTo("LogPage");
+            navigationService.NavigateTo(AppPages.LogPage);
         }
 
         private void OpenHelpUrl()
