@@ -3,8 +3,8 @@ using Xamarin.Forms.Xaml;
 
 namespace Lorvenor.Comfort.Pages.RoomControl
 {
-    [global::Xamarin.Forms.Xaml.XamlCompilationAttribute(global::Xamarin.Forms.Xaml.XamlCompilationOptions.Compile)]
-    public partial class ControlSwitchView : global::Xamarin.Forms.ContentView
+    [XamlCompilation(XamlCompilationOptions.Compile)]
+    public partial class ControlSwitchView : ContentView
     {
         /// <summary>
         /// Builds the lighting/heating switch; the XAML buttons bind to this view model's
