@@ -52,8 +52,7 @@ namespace Lorvenor.Comfort.Repositories
                 var client = await WvSmartbuildingClient.GetInstance();
                 // May return null when the service sends no body; only the error path builds an
                 // empty ClusterDetails.
-                var room = await client.GetTyped($"/api/rooms/{clusterId}/details", (ClusterDetails)null);
-                return room;
+                return await client.GetTyped<ClusterDetails>($"/api/rooms/{clusterId}/details");
             }
             catch (Exception ex)
             {
@@ -87,8 +86,7 @@ namespace Lorvenor.Comfort.Repositories
             try
             {
                 var client = await WvSmartbuildingClient.GetInstance();
-                var temperature = await client.GetTyped($"/api/rooms/{clusterId}/temperature", (Temperature)null);
-                return temperature;
+                return await client.GetTyped<Temperature>($"/api/rooms/{clusterId}/temperature");
             }
             catch (Exception ex)
             {
@@ -103,8 +101,8 @@ namespace Lorvenor.Comfort.Repositories
         /// </summary>
         public async Task PostTemperature(int clusterId, double delta)
         {
-            var details = new Temperature { Delta = delta };
-            var content = CreateContent(details);
+            var temperature = new Temperature { Delta = delta };
+            var content = CreateContent(temperature);
 
             try
             {

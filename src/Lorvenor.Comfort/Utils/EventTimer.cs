@@ -12,7 +12,6 @@ namespace Lorvenor.Comfort.Utils
     public class EventTimer<T>
     {
         private readonly Timer timer;
-        private T previousValue;
 
         private readonly Action postExpireAction;
         private readonly Func<Task> postExpireAwaitableAction;
@@ -24,7 +23,6 @@ namespace Lorvenor.Comfort.Utils
                 Interval = interval,
                 AutoReset = false
             };
-            previousValue = default(T);
             timer.Elapsed += Expired;
         }
 

@@ -51,9 +51,7 @@ namespace Lorvenor.Comfort.Droid.Services
 				var currentActivity = CrossCurrentActivity.Current.Activity;
 				PlatformParameters platformParameters = new PlatformParameters(currentActivity);
 
-				var authResult = await authenticationContext.AcquireTokenAsync(resourceUri, ClientId, new Uri(returnUri), platformParameters);
-
-				return authResult;
+				return await authenticationContext.AcquireTokenAsync(resourceUri, ClientId, new Uri(returnUri), platformParameters);
 			}
 			catch (Exception ex)
 			{

@@ -59,16 +59,12 @@ namespace Lorvenor.Comfort.Droid.Services
 		/// </summary>
 		public Func<IDevice, bool> GetDeviceFilter()
 		{
-			Func<IDevice, bool> filter = device =>
+			return device =>
 			{
 				var data = ConvertAdvertisementRecords(device.AdvertisementRecords);
 
-				bool include = sensorIdentifier.GetSensorFilterForAndroid(data);
-
-				return include;
+				return sensorIdentifier.GetSensorFilterForAndroid(data);
 			};
-
-			return filter;
 		}
 
 		/// <summary>
