@@ -29,7 +29,8 @@ namespace Comfort.Tests
         {
             Environment.SetEnvironmentVariable("COMFORT_BACKEND", Backend.Url);
             new MainActivity().PerformCreate(null);
-            Eventually(() => App.Locator.MainViewModel.InitializationSuccessful);
+            // The busy indicator clears and the first cluster's intensity (60) shows in the background.
+            Eventually(() => Screen.Texts(CurrentPage).Contains("60"));
             FirstScreen = Screen.Texts(CurrentPage).ToList();
         }
 

@@ -89,7 +89,7 @@ namespace Comfort.Tests
             {
                 Assert.IsType<LogPage>(CurrentPage);
                 var model = App.Locator.LogPageViewModel;
-                Eventually(() => model.InitializationSuccessful);
+                Eventually(() => Visible<RadListView>(CurrentPage) != null);
                 Assert.True(model.TodaySelected);
                 var today = Rows();
                 Assert.Contains(new[] { "anna@lorvenor.example", posted.Timestamp.ToLocalTime().ToString("T"), "Maas", "Light off" }, today);

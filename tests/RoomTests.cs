@@ -91,7 +91,7 @@ namespace Comfort.Tests
             {
                 // Dommel, a room without a cluster list, comes before Zeeland and is passed over.
                 Refresh();
-                Eventually(() => SelectedRoom == "Zeeland");
+                Eventually(() => VisibleButton("Zeeland") != null);
                 Assert.NotNull(VisibleButton("Floor 2"));
                 Assert.Equal("Floor 2", Visible<RoomControlPage>(CurrentPage).FindByName<Picker>("levelPicker").SelectedItem);
             }
@@ -118,7 +118,7 @@ namespace Comfort.Tests
                 Refresh();
                 Answer("Bluetooth permission", DialogButtonType.Positive);
                 Assert.True(Phone.Bluetooth);
-                Eventually(() => SelectedRoom == "Zeeland");
+                Eventually(() => VisibleButton("Zeeland") != null);
             }
             finally
             {
@@ -138,7 +138,7 @@ namespace Comfort.Tests
                 {
                     Refresh();
                     Answer("Location permission", DialogButtonType.Positive);
-                    Eventually(() => SelectedRoom == "Zeeland");
+                    Eventually(() => VisibleButton("Zeeland") != null);
                 });
                 Assert.Contains("android.settings.LOCATION_SOURCE_SETTINGS", output);
             }
