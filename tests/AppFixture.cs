@@ -77,6 +77,8 @@ namespace Comfort.Tests
 
         public static void Tap(Button button) => ((IButtonController)button).SendClicked();
 
+        public static void TapView(View view) => ((TapGestureRecognizer)view.GestureRecognizers[0]).SendTapped(view);
+
         /// <summary>Presses a button of the open dialog with this title.</summary>
         public static void Answer(string title, DialogButtonType button)
         {

@@ -25,8 +25,6 @@ namespace Comfort.Tests
 
         private double Delta(int clusterId) => app.Get<Temperature>($"api/rooms/{clusterId}/temperature").Delta;
 
-        private static void TapView(View view) => ((TapGestureRecognizer)view.GestureRecognizers[0]).SendTapped(view);
-
         /// <summary>Waits past several intervals of the 500 ms post timer, then checks that exactly one post was logged.</summary>
         private void AssertOnePost(int clusterId, int logsBefore)
         {

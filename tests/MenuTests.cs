@@ -80,7 +80,7 @@ namespace Comfort.Tests
             var logs = app.LogCount(301);
             var percentage = StandIns.Screen.Visible(Visible<LightingControlsView>(CurrentPage)).OfType<Label>().First();
             Eventually(() => percentage.Text == "100");
-            ((TapGestureRecognizer)percentage.GestureRecognizers[0]).SendTapped(percentage);
+            TapView(percentage);
             Eventually(() => app.LogCount(301) == logs + 1);
             var posted = app.Get<Log[]>("api/logs").Last(l => l.ClusterId == 301);
 
