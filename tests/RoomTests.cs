@@ -1,9 +1,11 @@
 using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 using Android.App;
 using Cyremex.SmartBuildings.SensorClient.Models;
 using Lorvenor.Comfort;
 using Lorvenor.Comfort.Pages;
+using Lorvenor.Comfort.ViewModel.RoomControl;
 using Plugin.BLE;
 using StandIns;
 using Xamarin.Forms;
@@ -48,9 +50,14 @@ namespace Comfort.Tests
             Phone.Devices.Clear();
         }
 
+        /// <summary>
+        /// Taps refresh once the last scan and refresh are over: a refresh runs on for a moment
+        /// after its prompt shows, and a tap meanwhile is dropped.
+        /// </summary>
         private static void Refresh()
         {
-            Eventually(() => !CrossBluetoothLE.Current.Adapter.IsScanning);
+            var refreshing = typeof(RoomControlViewModel).GetField("isScanning", BindingFlags.NonPublic | BindingFlags.Instance);
+            Eventually(() => !CrossBluetoothLE.Current.Adapter.IsScanning && !(bool)refreshing.GetValue(App.Locator.RoomControlViewModel));
             Tap(VisibleButton("↻"));
         }
 
